@@ -90,7 +90,11 @@ public class Achievement : NetworkBehaviour
     [TargetRpc]
     private void GetTransaction(int number)
     {
+#if UNITY_WEBGL && !UNITY_EDITOR
+        TriggerTransaction(gameObject.name, number, achievement);
+#else
         Debug.LogWarning("Cannot trigger transaction in editor");
+#endif
     }
 
     public void OnSignedTx(string onSignedString)

@@ -1,0 +1,6 @@
+public class CharacterData
+{
+    public static CharacterData currentSelectedCharacter;
+
+    public int number;
+}
