@@ -22,6 +22,7 @@ public class Achievement : NetworkBehaviour
         if (inProcedure)
         {
             Debug.LogError("Achievement procedure already running");
+            return;
         }
 
         this.achievement = achievement;
@@ -116,6 +117,7 @@ public class Achievement : NetworkBehaviour
         //checks
         if (number > 10000 || number < 0)
         {
+            this.inProcedure = false;
             return;
         }
 

@@ -2,6 +2,8 @@ using Xunit;
 
 public class AchievementTests
 {
+    private static Achievement achievement = new Achievement();
+
     static AchievementTests()
     {
         new GameServer("http://127.0.0.1:8091", "test-key");
@@ -14,7 +16,6 @@ public class AchievementTests
         ServerSecrets.AchievementSecretKey = key;
         REFERENCE.UI.GameInformation.text = null;
         CharacterData.currentSelectedCharacter = new CharacterData { number = selected };
-        Achievement achievement = new Achievement();
         achievement.InitAchievementProcedure("First Blood");
         achievement.OnSignedTx(JSON.stringify(new { signedTx = "signed", number = signed }));
         return REFERENCE.UI.GameInformation.text;
@@ -31,7 +32,8 @@ public class AchievementTests
     public void RefusesTransactionSignedForAnotherCharacter()
     {
         Assert.Null(Mint(20, 21));
-        Assert.Equal("Achievement successfully minted", Mint(20, 20));
+        achievement.InitAchievementProcedure("First Blood");
+        Assert.Equal("Achievement successfully minted", Mint(21, 20));
         Assert.Equal("Achievement successfully minted", Mint(21, 21));
     }
 
